@@ -39,13 +39,13 @@ public class Host {
 				Frame ();
 			break;
 		case "hit":
-			Send ("OnCollisionEnter", new Collision { gameObject = new GameObject (w[1]) { tag = w[1] } });
+			Send ("OnCollisionEnter", new Collision { gameObject = Tagged (w[1]) });
 			break;
 		case "leave":
-			Send ("OnCollisionExit", new Collision { gameObject = new GameObject (w[1]) { tag = w[1] } });
+			Send ("OnCollisionExit", new Collision { gameObject = Tagged (w[1]) });
 			break;
 		case "enter":
-			Send ("OnTriggerEnter", new GameObject (w[1]) { tag = w[1] }.AddComponent<Collider> ());
+			Send ("OnTriggerEnter", Tagged (w[1]).AddComponent<Collider> ());
 			break;
 		case "show":
 			foreach (GameObject o in objects.Where (o => w.Length == 1 || o.name == w[1]))
@@ -75,7 +75,7 @@ public class Host {
 	void Frame () {
 		StartPending ();
 		Each ("FixedUpdate");
-		foreach (Rigidbody body in objects.Where (o => o.activeSelf).SelectMany (o => o.components.OfType<Rigidbody> ()))
+		foreach (Rigidbody body in Active<Rigidbody> ())
 			body.transform.position += body.velocity * Time.deltaTime;
 		Each ("Update");
 		Each ("LateUpdate");
@@ -97,18 +97,24 @@ public class Host {
 	}
 
 	void StartPending () {
-		foreach (MonoBehaviour c in Behaviours ())
+		foreach (MonoBehaviour c in Active<MonoBehaviour> ())
 			if (started.Add (c))
 				Call (c, "Start");
 	}
 
 	void Each (string method) {
-		foreach (MonoBehaviour c in Behaviours ())
+		foreach (MonoBehaviour c in Active<MonoBehaviour> ())
 			Call (c, method);
 	}
 
-	IEnumerable<MonoBehaviour> Behaviours () {
-		return objects.Where (o => o.activeSelf).SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
+	// The components of active objects, taken before any of them is called.
+	List<T> Active<T> () {
+		return objects.Where (o => o.activeSelf).SelectMany (o => o.components.OfType<T> ()).ToList ();
+	}
+
+	// A piece of the level's geometry, which only the commands name.
+	static GameObject Tagged (string tag) {
+		return new GameObject (tag) { tag = tag };
 	}
 
 	void Send (string method, object arg) {
