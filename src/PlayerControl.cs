@@ -43,6 +43,9 @@ public class PlayerControl : MonoBehaviour {
 	/// </summary>
 	public bool isGround=true;
 
+	// Ground pieces touched now; isGround stays true until the last of them is left.
+	int groundContacts;
+
 
  
 
@@ -237,7 +240,7 @@ public class PlayerControl : MonoBehaviour {
 
 		if (colision.gameObject.tag == "Ground") {
 
-			// Any Ground exit clears this, even while another Ground piece is still touched.
+			groundContacts++;
 			isGround = true;
 
 		}
@@ -277,7 +280,7 @@ public class PlayerControl : MonoBehaviour {
 
 		if (colision.gameObject.tag == "Ground") {
 			
-			isGround = false;
+			isGround = --groundContacts > 0;
 			
 		}
 

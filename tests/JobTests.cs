@@ -153,10 +153,11 @@ public class JobTests {
 	public void J10_JumpOnlyAfterStartAndOnGround () {
 		Run ("Menu LoadScene 3", "frames 1", "Canvas JumpTrue", "frames 2");
 		Assert.Equal (0f, Velocity.y);
-		Run ("Canvas JumpFalse", "Player startMapa", "leave Ground", "Canvas JumpTrue", "frames 2");
+		Run ("Canvas JumpFalse", "Player startMapa", "hit Ground", "leave Ground", "Canvas JumpTrue", "frames 2");
 		// Off the ground only gravityJump acts: -30 a second, twice.
 		Assert.Equal (-1.2f, Velocity.y, 3);
-		Run ("hit Ground", "frames 1", "Canvas JumpFalse");
+		// Onto one ground piece, then onto the next before leaving the first: still on the ground.
+		Run ("hit Ground", "hit Ground", "leave Ground", "frames 1", "Canvas JumpFalse");
 		Assert.True (Velocity.y > 5);
 		Assert.Equal (2, Get<TouchButton> ("Canvas").ilejump);
 		Run ("enter PortalToNormal");
