@@ -5,13 +5,13 @@ public class PlayerControl : MonoBehaviour {
 
 	public GameObject tabelaStatystyk;
 
-	/// <summary>
-	/// Angle of the sideways input: -1 is left, 0 is none and 1 is right.
-	/// </summary>
 	TabelaStatystyk tablestat;
 	//chodzenie tylko po osi Z
 	//key = left arrow -x
 	//key = right arrow +x
+	/// <summary>
+	/// Sideways input: -1 is left, 0 is none and 1 is right.
+	/// </summary>
 	public float prawoLewo;
 
 	//0- normalny
