@@ -178,7 +178,7 @@ public class PlayerControl : MonoBehaviour {
 				if (!isGround) {
 					// Extra force is added only while airborne, and the sign of gravityJump sets
 					// its direction.
-					rb.AddForce (new Vector3 (0, gravityJump* 1f, 0));
+					rb.AddForce (new Vector3 (0, gravityJump, 0));
 				}
 			}
 		}
@@ -330,7 +330,7 @@ public class PlayerControl : MonoBehaviour {
 		if (startmapa) {
 
 			if(isGround)
-			rb.AddForce(jumpForce*new Vector3(0,1,0));
+			rb.AddForce(jumpForce*Vector3.up);
 		}
 
 	}
@@ -378,10 +378,10 @@ public class PlayerControl : MonoBehaviour {
 
 		// Clears steering so no sideways input carries into the next attempt.
 		prawoLewo = 0;
-		movement = new Vector3 (0, 0, 0);
+		movement = Vector3.zero;
 
 		rb.isKinematic = true;
-		rb.AddForce (new Vector3 (0, 0, 0));
+		rb.AddForce (Vector3.zero);
 		rb.Sleep ();
 		rb.isKinematic = false;
 
